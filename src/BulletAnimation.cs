@@ -5,15 +5,15 @@ public class BulletAnimation : MonoBehaviour {
 
 	public UISprite[] bullets;
 	private float time;
-	private Vector3[] orginalPositons;
+	private Vector3[] originalPositions;
 	private int waitFactor;
 	
 	// Use this for initialization
 	void Start () {
 		time = Time.time - 2;
-		orginalPositons = new Vector3[bullets.Length];
+		originalPositions = new Vector3[bullets.Length];
 		for (int i = 0; i < bullets.Length; i++) {
-			orginalPositons[i] = bullets[i].transform.localPosition;
+			originalPositions[i] = bullets[i].transform.localPosition;
 		}
 		StartCoroutine(AnimateBullet());
 	}
@@ -32,7 +32,7 @@ public class BulletAnimation : MonoBehaviour {
 			for (int i = 0; i < randomNo; ++i) {
 				// Resetting to the stored start lets each bullet fly again from its left position
 				// at a fresh height.
-				bullets[i].transform.localPosition = orginalPositons[i];
+				bullets[i].transform.localPosition = originalPositions[i];
 				bullets[i].transform.localPosition = new Vector3(bullets[i].transform.localPosition.x, Random.Range (-300, 300), bullets[i].transform.localPosition.z);
 				iTween.MoveTo (bullets[i].gameObject, iTween.Hash ("x", 3f, "time", 12f));
 				// Staggers launches 0.9 seconds apart.
