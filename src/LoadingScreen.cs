@@ -8,7 +8,7 @@ public class LoadingScreen : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		hud.SetActive(false);
-		StartCoroutine(DestoryLoadingScreen());
+		StartCoroutine(DestroyLoadingScreen());
 	}
 	
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class LoadingScreen : MonoBehaviour {
 	/// <summary>
 	/// Re-enables the hud before Destroy, since the coroutine stops once this object is gone.
 	/// </summary>
-	IEnumerator DestoryLoadingScreen(){
+	IEnumerator DestroyLoadingScreen(){
 		yield return new WaitForSeconds(destroyDuration);
 		hud.SetActive(true);
 		Destroy(gameObject);
